@@ -1,0 +1,6 @@
+public enum TriggerTypeAnimal
+{
+    crossing,
+    escape,
+    justRun
+}
