@@ -7,7 +7,7 @@ public class NavigateAnimal : MonoBehaviour
 
     [SerializeField] public NavMeshAgent agent;
     [SerializeField] private Transform _target;
-    [SerializeField] private NavMesh _navMesh;
+    [SerializeField] private NavMeshData _navMesh;
     [HideInInspector] public Animator _animator;
 
   

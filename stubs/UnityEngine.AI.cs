@@ -1,7 +1,7 @@
 // Stands in for Unity's navigation.
 namespace UnityEngine.AI;
 
-public class NavMesh { }
+public class NavMeshData { }
 
 public class NavMeshAgent : Component
 {
